@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class poczatek : MonoBehaviour {
+	
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
