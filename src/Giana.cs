@@ -350,7 +350,7 @@ public class Giana : MonoBehaviour {
 		cam.orthographicSize = siz;
 		// This places the player just inside the left edge of the view: half the visible width is
 		// orthographicSize times the aspect ratio. Stages raise the view 3.5 above the player.
-		transform.position = new Vector3(giana.transform.position.x -0.3f +GetComponent<Camera>().orthographicSize * Screen.width/Screen.height, SceneManager.GetActiveScene().buildIndex > 0?giana.transform.position.z + 3.5f: -2, -10);
+		transform.position = new Vector3(giana.transform.position.x -0.3f +GetComponent<Camera>().orthographicSize * Screen.width/Screen.height, SceneManager.GetActiveScene().buildIndex > 0?giana.transform.position.y + 3.5f: -2, -10);
 	}
 	void OnLevelWasLoaded(int level){ 
 		Analytics.CustomEvent("onLevelWasLoaded", new Dictionary<string, object>
