@@ -50,12 +50,12 @@ public static class Game {
 		giana.f = new Font();
 		foreach (GameObject go in new[] { hero, giana.koniec, giana.chmury, giana.lewa, exitGo, giana.iapp, cam }) go.SetActive(true);
 		Make("intro", 0, 0, typeof(SpriteRenderer), typeof(intro)).SetActive(true);
-		Engine.sceneHook = Lay;
+		// Every loaded scene holds them at the height of the stage's exit, which restart places before the load.
+		Engine.sceneHook = scene => Lay(giana.exit.transform.position.y);
 	}
 
-	/// <summary>Every loaded scene holds the start marker and a floor at the height of the stage's exit.</summary>
-	static void Lay(int scene) {
-		float y = giana.exit.transform.position.y;
+	/// <summary>The start marker and a floor under it, at height y.</summary>
+	public static void Lay(float y) {
 		Make("pocz", 1, y, typeof(pocz)).SetActive(true);
 		GameObject floor = Make("floor", 95, y - 1, typeof(BoxCollider2D));
 		floor.GetComponent<BoxCollider2D>().size = new Vector2(230, 1);
