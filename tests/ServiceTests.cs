@@ -34,8 +34,16 @@ public class ServiceTests {
 	}
 
 	[Fact]
+	public void AnalyticsRecordsTheLoadedLevelsAndCoinGrants() {
+		UnityEngine.Analytics.Analytics.events.Clear();
+		Play.GetReady();
+		Game.Run("tap 0.5 0.1");
+		Assert.Equal(new[] { "onLevelWasLoaded", "addCoins" }, UnityEngine.Analytics.Analytics.events);
+	}
+
+	[Fact]
 	public void GameOverTakesANameIntoBothLeaderboards() {
-		Play.Stage2();
+		Play.Stage(2);
 		Game.Run("4100");
 		Game.Run("4100");
 		Assert.Contains("LIVES 0 | STAGE 2", Game.Run("1"));

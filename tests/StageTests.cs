@@ -6,7 +6,7 @@ public class StageTests {
 
 	[Fact]
 	public void KeysWalkTurnAndJumpOnlyFromTheFloor() {
-		Play.Stage1();
+		Play.Stage(1);
 		Assert.Equal("stoj", Sprite());
 		Game.Run("D 50");
 		Assert.True(Play.Hero.x > 5);
@@ -28,7 +28,7 @@ public class StageTests {
 
 	[Fact]
 	public void CameraFollowsHerUntilTheEndMarkerIsInView() {
-		Play.Stage1();
+		Play.Stage(1);
 		Game.Run("D 50");
 		Assert.InRange(Play.Camera.x - Play.Hero.x, 1.09f, 1.2f);
 		Game.Run("I 53");
@@ -37,8 +37,8 @@ public class StageTests {
 
 	[Fact]
 	public void ViewStands3Point5AboveALowStartMarker() {
-		Play.Stage1();
-		Game.Run("I 62");
+		Play.Stage(1);
+		Play.Exit();
 		Engine.sceneHook = scene => Game.Lay(-6);
 		Game.Run("tap 0.5 0.5");
 		Game.Run("1");
@@ -49,7 +49,7 @@ public class StageTests {
 
 	[Fact]
 	public void ClockRunsDownAndATimeOutCostsALife() {
-		Assert.Contains("LIVES 2 | STAGE 2 | TIME 80", Play.Stage2());
+		Assert.Contains("LIVES 2 | STAGE 2 | TIME 80", Play.Stage(2));
 		Assert.Contains("LIVES 2 | STAGE 2 | TIME 78", Game.Run("100"));
 		Assert.Equal(Color.green, GUI.color);
 		Game.Run("3500");
