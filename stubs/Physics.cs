@@ -5,10 +5,9 @@ namespace UnityEngine {
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
 		public float gravityScale = 1;
-		public float mass = 1;
 
-		/// <summary>A force acts for one step: velocity grows by force / mass x 0.02.</summary>
-		public void AddForce(Vector2 force) => velocity += force * (Engine.step / mass);
+		/// <summary>A force acts for one step on a mass of 1: velocity grows by force x 0.02.</summary>
+		public void AddForce(Vector2 force) => velocity += force * Engine.step;
 	}
 
 	public class Collider2D : Behaviour {
