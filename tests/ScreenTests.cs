@@ -19,6 +19,7 @@ public class ScreenTests {
 		Game.Run("tap 0.5 0.5");
 		Assert.Contains("GIANA 0 | BONUS 0 | LIVES 2 | STAGE 1 | TIME 80 | COINS: 0", Game.Run("1"));
 		Assert.Equal(1, Play.Scene);
+		Assert.InRange(Game.giana.time, 80.9f, 81.2f);
 	}
 
 	[Fact]
