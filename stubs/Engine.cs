@@ -48,7 +48,7 @@ namespace UnityEngine {
 		public static void Step() {
 			frame++;
 			Input.Frame();
-			foreach (MonoBehaviour b in Live<MonoBehaviour>()) {
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) {
 				if (!b.started && b.enabled) {
 					b.started = true;
 					Call(b, "Start");
@@ -72,10 +72,8 @@ namespace UnityEngine {
 			if (sceneToLoad >= 0) Load();
 		}
 
-		static T[] Live<T>() => objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToArray();
-
 		static void Broadcast(string message) {
-			foreach (MonoBehaviour b in Live<MonoBehaviour>()) {
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) {
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, message);
 			}
 		}
@@ -139,7 +137,7 @@ namespace UnityEngine {
 				if (!Kept(go)) Remove(go);
 			}
 			sceneHook?.Invoke(scene);
-			foreach (MonoBehaviour b in Live<MonoBehaviour>()) Call(b, "OnLevelWasLoaded", scene);
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) Call(b, "OnLevelWasLoaded", scene);
 		}
 
 		static bool Kept(GameObject go) => go.kept || (go.transform.parent != null && Kept(go.transform.parent.gameObject));
@@ -150,11 +148,11 @@ namespace UnityEngine {
 		/// normal along the axis of least overlap, and the body is pushed out and loses its speed into the other.
 		/// </summary>
 		static void Physics() {
-			foreach (Rigidbody2D body in Live<Rigidbody2D>()) {
+			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>()) {
 				body.velocity += Vector2.up * (-9.81f * body.gravityScale * step);
 				body.transform.position += (Vector3)(body.velocity * step);
 			}
-			BoxCollider2D[] boxes = Live<BoxCollider2D>().Where(c => c.enabled).ToArray();
+			BoxCollider2D[] boxes = Object.FindObjectsOfType<BoxCollider2D>().Where(c => c.enabled).ToArray();
 			var touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < boxes.Length; i++) {
 				for (int j = i + 1; j < boxes.Length; j++) {
