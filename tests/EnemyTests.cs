@@ -52,8 +52,7 @@ public class EnemyTests {
 	}
 
 	static pszczola Bee(float x, float y) {
-		GameObject go = Play.Put("bee", x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(pszczola));
-		go.GetComponent<BoxCollider2D>().isTrigger = true;
+		GameObject go = Play.Trigger("bee", x, y, typeof(SpriteRenderer), typeof(pszczola));
 		go.SetActive(true);
 		return go.GetComponent<pszczola>();
 	}
@@ -94,8 +93,7 @@ public class EnemyTests {
 		Play.Stage(1);
 		GameObject mask = Play.Put("maska", 20, 4);
 		GameObject lift = Play.Put("winda", 3, -3);
-		GameObject entry = Play.Put("bonus", 2.5f, -3, typeof(BoxCollider2D), typeof(bonus));
-		entry.GetComponent<BoxCollider2D>().isTrigger = true;
+		GameObject entry = Play.Trigger("bonus", 2.5f, -3, typeof(bonus));
 		entry.GetComponent<bonus>().maska = mask.transform;
 		entry.GetComponent<bonus>().winda = lift;
 		mask.SetActive(true);

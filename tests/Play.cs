@@ -41,10 +41,16 @@ static class Play {
 	/// <summary>A thing of the stage, inactive until its fields are set and SetActive(true) is called.</summary>
 	public static GameObject Put(string name, float x, float y, params Type[] components) => Game.Make(name, x, y, components);
 
+	/// <summary>A thing with a trigger box, inactive until its fields are set.</summary>
+	public static GameObject Trigger(string name, float x, float y, params Type[] components) {
+		GameObject go = Put(name, x, y, components.Prepend(typeof(BoxCollider2D)).ToArray());
+		go.GetComponent<BoxCollider2D>().isTrigger = true;
+		return go;
+	}
+
 	/// <summary>A trigger block with a SpriteRenderer, an Animator and a child "kid" (the gem that jumps out).</summary>
 	public static T Block<T>(float x, float y) where T : Component {
-		GameObject go = Put("block", x, y, typeof(SpriteRenderer), typeof(Animator), typeof(BoxCollider2D), typeof(T));
-		go.GetComponent<BoxCollider2D>().isTrigger = true;
+		GameObject go = Trigger("block", x, y, typeof(SpriteRenderer), typeof(Animator), typeof(T));
 		T block = go.GetComponent<T>();
 		Transform kid = Put("kid", x, y).transform;
 		kid.SetParent(go.transform);

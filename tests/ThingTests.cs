@@ -7,14 +7,8 @@ public class ThingTests {
 	static Giana G => Game.giana;
 	static int Coins => PlayerPrefs.GetInt("coins");
 
-	static GameObject Trigger(string name, float x, float y, params System.Type[] components) {
-		GameObject go = Play.Put(name, x, y, components.Prepend(typeof(BoxCollider2D)).ToArray());
-		go.GetComponent<BoxCollider2D>().isTrigger = true;
-		return go;
-	}
-
 	internal static powerUpy PowerUp(int ktory, float x, bool active = true) {
-		GameObject go = Trigger("powerup", x, -3, typeof(SpriteRenderer), typeof(powerUpy));
+		GameObject go = Play.Trigger("powerup", x, -3, typeof(SpriteRenderer), typeof(powerUpy));
 		go.GetComponent<powerUpy>().ktory = ktory;
 		go.SetActive(active);
 		return go.GetComponent<powerUpy>();
@@ -33,7 +27,7 @@ public class ThingTests {
 	[Fact]
 	public void GemsScoreAndTheTenthGivesACoin() {
 		Play.Stage(1);
-		for (int i = 0; i < 10; i++) Trigger("gem", 2.5f + i * 0.8f, -3, typeof(diament)).SetActive(true);
+		for (int i = 0; i < 10; i++) Play.Trigger("gem", 2.5f + i * 0.8f, -3, typeof(diament)).SetActive(true);
 		Assert.Contains("GIANA 10 | BONUS 10", Game.Run("D 100"));
 		Assert.Empty(Object.FindObjectsOfType<diament>());
 		Assert.Equal(1, Coins);
@@ -106,7 +100,7 @@ public class ThingTests {
 	[Fact]
 	public void WallBreaksOnlyAfterTheBallHasChangedHer() {
 		Play.Stage(1);
-		GameObject wall = Trigger("wall", 2.5f, -3, typeof(SpriteRenderer), typeof(Animator), typeof(murek));
+		GameObject wall = Play.Trigger("wall", 2.5f, -3, typeof(SpriteRenderer), typeof(Animator), typeof(murek));
 		wall.GetComponent<murek>().alls = Play.Sprites(33);
 		wall.SetActive(true);
 		powerUpy ball = PowerUp(0, 5.5f, false);
