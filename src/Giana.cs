@@ -229,7 +229,7 @@ public class Giana : MonoBehaviour {
 				}else{
 					GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.15f,(float)Screen.width,Screen.height*0.07f),"WORLD GREATEST          STAGE\n");
 					GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-					GUI.Label(new Rect((float)Screen.width,Screen.height*0.9f,(float)Screen.width,Screen.height*0.08f),napis + " SCORE: "+(int)scores);
+					GUI.Label(new Rect(Screen.width*0f,Screen.height*0.9f,(float)Screen.width,Screen.height*0.08f),napis + " SCORE: "+(int)scores);
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 				}
 				// The colour cycles between 0 and 0.96; the local list uses the reverse phase, so
@@ -263,8 +263,10 @@ public class Giana : MonoBehaviour {
 				// The bonus countdown drains 10 time units a second and adds 30 points a second,
 				// so each leftover unit is worth 3 points ("x 3"). For example, 40 units left take
 				// 4 seconds and add 120 points.
-				time -= 10*Time.deltaTime;
-				scores += 30*Time.deltaTime;
+				if(Event.current.type == EventType.Repaint){
+					time -= 10*Time.deltaTime;
+					scores += 30*Time.deltaTime;
+				}
 			}else{
 				if(playPocz){
 					hide = true;

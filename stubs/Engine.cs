@@ -62,7 +62,11 @@ namespace UnityEngine {
 				if (r.frame < frame && Time.time + 1e-4f >= r.until) Resume(r);
 			}
 			screen.Clear();
-			Broadcast("OnGUI");
+			foreach (EventType type in new[] { EventType.Layout, EventType.MouseDown, EventType.KeyDown, EventType.Repaint }) {
+				Event.current.type = type;
+				if (type == EventType.MouseDown && !Input.GetMouseButtonDown(0) || type == EventType.KeyDown && Input.inputString == string.Empty) continue;
+				Broadcast("OnGUI");
+			}
 			foreach (var d in destroys.ToArray()) {
 				if (d.at <= Time.time + 1e-4f) {
 					destroys.Remove(d);

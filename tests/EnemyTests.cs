@@ -119,6 +119,8 @@ public class EnemyTests {
 		Play.Exit();
 		float score = G.scores, time = G.time;
 		Assert.Equal((int)score, PlayerPrefs.GetInt("score5"));
+		Game.Run("50");
+		Assert.InRange(G.time, time - 10.1f, time - 9.9f);
 		Assert.Contains("GET READY  STAGE 05", Game.Run("600"));
 		Assert.InRange(G.scores, score + 3 * time - 1, score + 3 * time + 1);
 	}

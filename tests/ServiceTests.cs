@@ -56,6 +56,7 @@ public class ServiceTests {
 		string line = string.Format(" 1 .  {0:000000} ANNA         02", (int)Game.giana.scores);
 		string[] shown = Game.Run("1").Split(" | ");
 		Assert.Contains(shown, text => text.StartsWith("WORLD GREATEST"));
+		Assert.Contains("ANNA SCORE: " + (int)Game.giana.scores, shown);
 		Assert.Equal(2, shown.Count(text => text.StartsWith(line)));
 	}
 
