@@ -334,8 +334,11 @@ public class Giana : MonoBehaviour {
 
 	public void showVideo(){
 		if(Advertisement.IsReady()){
-			Advertisement.Show ();
-			addCoins(100);
+			Advertisement.Show (new ShowOptions{resultCallback = result => {
+				if(result == ShowResult.Finished){
+					addCoins(100);
+				}
+			}});
 		}
 	}
 

@@ -1,11 +1,23 @@
 // Stand-in for the ad services: Unity Ads (UnityEngine.Advertisements) and Prime31's AdMob plug-in. They print what they
-// would show; a requested interstitial arrives at once, and a video is always ready.
+// would show; a requested interstitial arrives at once, and a video is always ready and ends at once, watched to the
+// end unless a test sets another result.
 using System;
 
 namespace UnityEngine.Advertisements {
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions {
+		public Action<ShowResult> resultCallback;
+	}
+
 	public static class Advertisement {
+		public static ShowResult result = ShowResult.Finished;
 		public static bool IsReady() => true;
-		public static void Show() => Debug.Log("ad: video shown");
+
+		public static void Show(ShowOptions options) {
+			Debug.Log("ad: video shown, " + result);
+			options.resultCallback(result);
+		}
 	}
 }
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -27,8 +28,16 @@ public class ServiceTests {
 	}
 
 	[Fact]
-	public void VideoButtonGives100Coins() {
+	public void VideoButtonGives100CoinsOnlyForAWatchedVideo() {
 		Play.GetReady();
+		Advertisement.result = ShowResult.Skipped;
+		try {
+			Game.Run("tap 0.5 0.1");
+			Game.Run("1");
+			Assert.Equal(0, Coins);
+		} finally {
+			Advertisement.result = ShowResult.Finished;
+		}
 		Game.Run("tap 0.5 0.1");
 		Assert.Equal(100, Coins);
 	}
