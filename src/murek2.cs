@@ -43,8 +43,7 @@ public class murek2 : MonoBehaviour {
     }
     private void OnTriggerEnter2D(Collider2D coll)
     {
-        ile--;
-        if (ile >= 0 && coll.gameObject.name == "hero")
+        if (coll.gameObject.name == "hero" && --ile >= 0)
         {
             StartCoroutine(swiec());
             StartCoroutine(kidUp());

@@ -86,6 +86,14 @@ public class ThingTests {
 		murek2 block = Play.Block<murek2>(1, -1.2f);
 		block.ten = new Sprite();
 		block.gameObject.SetActive(true);
+		Game.Run("1");
+		int hits = block.ile;
+		GameObject enemy = Play.Put("monster", 1, -1.2f, typeof(Rigidbody2D), typeof(BoxCollider2D));
+		enemy.GetComponent<Rigidbody2D>().gravityScale = 0;
+		enemy.SetActive(true);
+		Game.Run("1");
+		Assert.Equal(hits, block.ile);
+		Object.Destroy(enemy);
 		Game.Run("J 10");
 		Game.Run("100");
 		Assert.Equal(2, (int)G.scores);
