@@ -111,7 +111,7 @@ public class Giana : MonoBehaviour {
 		setCamera ();
 		rec[0] = new Rect(Screen.width*0f,Screen.height*0f,Screen.width*0.22f,Screen.height*0.3f);
 		rec[1] = new Rect(Screen.width*0.22f,Screen.height*0f,Screen.width*0.28f,Screen.height*0.3f);
-		rec[2] = new Rect(Screen.width*0.6f,Screen.height*0f,(float)Screen.width,Screen.height*0.3f);
+		rec[2] = new Rect(Screen.width*0.6f,Screen.height*0f,Screen.width,Screen.height*0.3f);
 		rec[3] = new Rect(Screen.width*0.4f,Screen.height*0.8f,Screen.width*0.2f,Screen.height*0.2f);
 		rec[4] = new Rect(Screen.width*0f,Screen.height*0.3f,Screen.width*1f,Screen.height*0.7f);
 		dont ();
@@ -123,7 +123,7 @@ public class Giana : MonoBehaviour {
 			pozycja = giana.transform.position;
 			// The camera jumps to the bonus area at y -12; pozycja stores where the player left so
 			// exitFromBonus can return her.
-			transform.position = new Vector3(giana.transform.position.x + (-7)+GetComponent<Camera>().orthographicSize * Screen.width/Screen.height, -12, -10);
+			transform.position = new Vector3(giana.transform.position.x - 7 +GetComponent<Camera>().orthographicSize * Screen.width/Screen.height, -12, -10);
 			wBonusie = true;
 		}
 	}
@@ -218,18 +218,18 @@ public class Giana : MonoBehaviour {
 
 				}
 				GUI.skin.label.alignment = TextAnchor.MiddleLeft;
-				GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.55f,(float)Screen.width,Screen.height*0.06f),"LOCAL GREATEST          STAGE\n");
+				GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.55f,Screen.width,Screen.height*0.06f),"LOCAL GREATEST          STAGE\n");
 				if(butOK){
 					GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-					GUI.Label(new Rect(Screen.width*0f,Screen.height*0.15f,(float)Screen.width,Screen.height*0.07f),"YOUR SCORE: "+(int)scores);
+					GUI.Label(new Rect(Screen.width*0f,Screen.height*0.15f,Screen.width,Screen.height*0.07f),"YOUR SCORE: "+(int)scores);
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 					
-					GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.9f,(float)Screen.width,Screen.height*0.08f),"ENTER YOUR NAME: ");
-					napis = GUI.TextField(new Rect(Screen.width*0.6f,Screen.height*0.9f,(float)Screen.width,Screen.height*0.08f),napis,GUI.skin.label);
+					GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.9f,Screen.width,Screen.height*0.08f),"ENTER YOUR NAME: ");
+					napis = GUI.TextField(new Rect(Screen.width*0.6f,Screen.height*0.9f,Screen.width,Screen.height*0.08f),napis,GUI.skin.label);
 				}else{
-					GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.15f,(float)Screen.width,Screen.height*0.07f),"WORLD GREATEST          STAGE\n");
+					GUI.Label(new Rect(Screen.width*0.15f,Screen.height*0.15f,Screen.width,Screen.height*0.07f),"WORLD GREATEST          STAGE\n");
 					GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-					GUI.Label(new Rect(Screen.width*0f,Screen.height*0.9f,(float)Screen.width,Screen.height*0.08f),napis + " SCORE: "+(int)scores);
+					GUI.Label(new Rect(Screen.width*0f,Screen.height*0.9f,Screen.width,Screen.height*0.08f),napis + " SCORE: "+(int)scores);
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 				}
 				// The colour cycles between 0 and 0.96; the local list uses the reverse phase, so
@@ -240,7 +240,7 @@ public class Giana : MonoBehaviour {
 				GUI.color = new Color(0.1f+3f*lerp,0.1f+1.5f*lerp,0.2f+lerp*0.6f);
 				int wynikowy = 0;
 
-				System.Collections.Generic.List<dreamloLeaderBoard.Score> scor = dreamlo.ToListHighToLow();
+				List<dreamloLeaderBoard.Score> scor = dreamlo.ToListHighToLow();
 				int limit = 5;
 				foreach (var entry in scor)
 				{
@@ -257,9 +257,9 @@ public class Giana : MonoBehaviour {
 			}else if(time > 0.01f && !hide){
 				playPocz = true;
 				// liczenie bonosu
-				GUI.Label(new Rect(Screen.width*0.2f,0f,Screen.width* 0.2f,(float)Screen.height),"TIME\n"+((int)time));
-				GUI.Label(new Rect(Screen.width*0.4f,0f,Screen.width* 0.2f,(float)Screen.height),"BONUS\nx 3");
-				GUI.Label(new Rect(Screen.width*0.6f,0f,Screen.width* 0.2f,(float)Screen.height),"SCORE\n"+((int)scores));
+				GUI.Label(new Rect(Screen.width*0.2f,0f,Screen.width* 0.2f,Screen.height),"TIME\n"+((int)time));
+				GUI.Label(new Rect(Screen.width*0.4f,0f,Screen.width* 0.2f,Screen.height),"BONUS\nx 3");
+				GUI.Label(new Rect(Screen.width*0.6f,0f,Screen.width* 0.2f,Screen.height),"SCORE\n"+((int)scores));
 				// The bonus countdown drains 10 time units a second and adds 30 points a second,
 				// so each leftover unit is worth 3 points ("x 3"). For example, 40 units left take
 				// 4 seconds and add 120 points.
@@ -279,9 +279,9 @@ public class Giana : MonoBehaviour {
 				}
 				GUI.skin.label.fontSize = Mathf.Min(Screen.width,Screen.height)/25;
 				if(nextLvl == 34){
-					GUI.Label(new Rect(0f,0f,(float)Screen.width,(float)Screen.height),"GIANA GET UP\n\nTHE SUN HAS FRIGHTENED\n\nOFF THE NIGHT");
+					GUI.Label(new Rect(0f,0f,Screen.width,Screen.height),"GIANA GET UP\n\nTHE SUN HAS FRIGHTENED\n\nOFF THE NIGHT");
 				}else{
-					GUI.Label(new Rect(0f,0f,(float)Screen.width,(float)Screen.height),"GIANA\n\nGET READY\n\nSTAGE "+((nextLvl<10)?"0":string.Empty)+nextLvl);
+					GUI.Label(new Rect(0f,0f,Screen.width,Screen.height),"GIANA\n\nGET READY\n\nSTAGE "+((nextLvl<10)?"0":string.Empty)+nextLvl);
 
 					GUI.skin.label.alignment = TextAnchor.LowerCenter;
 					GUI.Label(new Rect(0f,Screen.height*0.8f,Screen.width*0.33f,Screen.height*0.2f),"COINS: "+PlayerPrefs.GetInt("coins",0));
@@ -311,17 +311,17 @@ public class Giana : MonoBehaviour {
 			GUI.Label(new Rect(2 * Screen.width* 0.2f,0f,Screen.width* 0.2f,Screen.height*0.06f),"LIVES\n" + diamenty/100);
 			GUI.Label(new Rect(3 * Screen.width* 0.2f,0f,Screen.width* 0.2f,Screen.height*0.06f),"STAGE\n"+SceneManager.GetActiveScene().buildIndex);
 			GUI.Label(new Rect(4 * Screen.width* 0.2f,0f,Screen.width* 0.2f,Screen.height*0.06f),"TIME\n"+(int)time);
-			GUI.Label(new Rect(0f,Screen.height *0.67f,(float)Screen.width,Screen.height*0.1f),"COINS: "+PlayerPrefs.GetInt("coins",0));
+			GUI.Label(new Rect(0f,Screen.height *0.67f,Screen.width,Screen.height*0.1f),"COINS: "+PlayerPrefs.GetInt("coins",0));
 			GUI.color = (time>10)?Color.green:Color.red;
 			// The bar is centred and its width is time/75 of the screen. At 75 it spans the full
 			// width, and the normal 81.2 start overflows slightly. It turns red at 10 or less.
-			GUI.DrawTexture(new Rect(Screen.width*0.5f - (Screen.width*time*1f/150f),Screen.height *0.695f,Screen.width* time*1f/75f,Screen.height*0.01f),white);
+			GUI.DrawTexture(new Rect(Screen.width*0.5f - (Screen.width*time/150f),Screen.height *0.695f,Screen.width* time/75f,Screen.height*0.01f),white);
 
 
 			//lewa--------
 			if(SceneManager.GetActiveScene().buildIndex == 1){
 				GUI.color = Color.black;
-				GUI.DrawTexture(new Rect(0f,Screen.height-Screen.width*0.22f,(float)Screen.width,Screen.width*0.22f),white);
+				GUI.DrawTexture(new Rect(0f,Screen.height-Screen.width*0.22f,Screen.width,Screen.width*0.22f),white);
 				GUI.color = Color.white;
 				GUI.DrawTexture(new Rect(0f,Screen.height-Screen.width*0.22f,Screen.width*0.22f,Screen.width*0.22f),left);
 				GUI.DrawTexture(new Rect(Screen.width*0.22f,Screen.height-Screen.width*0.22f,Screen.width*0.22f,Screen.width*0.22f),right);

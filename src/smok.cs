@@ -19,16 +19,16 @@ public class smok : MonoBehaviour {
 				// Right of the midpoint of lewo and prawo, the push goes right with chance 0.3;
 				// left of it, with chance 0.7.
 				if(transform.position.x * 2 > lewo + prawo) {
-					GetComponent<Rigidbody2D>().AddForce((Vector2)(Random.value * 110 * (Random.value > 0.7f ? Vector3.right : Vector3.left)));
+					GetComponent<Rigidbody2D>().AddForce(Random.value * 110 * (Random.value > 0.7f ? Vector3.right : Vector3.left));
 				} else {
-					GetComponent<Rigidbody2D>().AddForce((Vector2)(Random.value * 110 * (Random.value > 0.3f ? Vector3.right : Vector3.left)));
+					GetComponent<Rigidbody2D>().AddForce(Random.value * 110 * (Random.value > 0.3f ? Vector3.right : Vector3.left));
 				}
 				// Above the midpoint of gora and dol, the push goes up with chance 0.3; below it,
 				// with chance 0.7.
 				if(transform.position.y * 2 > gora + dol) {
-					GetComponent<Rigidbody2D>().AddForce((Vector2)(Random.value * 80 * (Random.value > 0.7f ? Vector3.up : Vector3.down)));
+					GetComponent<Rigidbody2D>().AddForce(Random.value * 80 * (Random.value > 0.7f ? Vector3.up : Vector3.down));
 				} else {
-					GetComponent<Rigidbody2D>().AddForce((Vector2)(Random.value * 80 * (Random.value > 0.3f ? Vector3.up : Vector3.down)));
+					GetComponent<Rigidbody2D>().AddForce(Random.value * 80 * (Random.value > 0.3f ? Vector3.up : Vector3.down));
 				}
 			}
 		}
