@@ -355,7 +355,7 @@ public class Giana : MonoBehaviour {
 		cam.orthographicSize = siz;
 		// This places the player just inside the left edge of the view: half the visible width is
 		// orthographicSize times the aspect ratio. Stages raise the view 3.5 above the player.
-		transform.position = new Vector3(giana.transform.position.x -0.3f +GetComponent<Camera>().orthographicSize * Screen.width/Screen.height, SceneManager.GetActiveScene().buildIndex > 0?giana.transform.position.y + 3.5f: -2, -10);
+		transform.position = new Vector3(giana.transform.position.x -0.3f +cam.orthographicSize * Screen.width/Screen.height, SceneManager.GetActiveScene().buildIndex > 0?giana.transform.position.y + 3.5f: -2, -10);
 	}
 	void OnLevelWasLoaded(int level){ 
 		Analytics.CustomEvent("onLevelWasLoaded", new Dictionary<string, object>
@@ -614,8 +614,8 @@ public class Giana : MonoBehaviour {
 
 		// zmniejszanie skoku
 		if(giana.transform.position.y - hPocz> 4.05f && (gr.velocity.y > 0)){
-			if(giana.GetComponent<Rigidbody2D>().velocity.y > 0){
-				giana.GetComponent<Rigidbody2D>().velocity = new Vector2(giana.GetComponent<Rigidbody2D>().velocity.x,giana.GetComponent<Rigidbody2D>().velocity.y*0.95f);
+			if(gr.velocity.y > 0){
+				gr.velocity = new Vector2(gr.velocity.x,gr.velocity.y*0.95f);
 			}
 		}
 
@@ -632,8 +632,8 @@ public class Giana : MonoBehaviour {
 			velo = gr.velocity.x;
 		}else{
 			if(velo != 0f){
-				if(but[1]){giana.GetComponent<Rigidbody2D>().AddForce(0*Vector2.right);}
-				if(but[0]){giana.GetComponent<Rigidbody2D>().AddForce(0*Vector2.right);}
+				if(but[1]){gr.AddForce(0*Vector2.right);}
+				if(but[0]){gr.AddForce(0*Vector2.right);}
 			}
 			velo = 0f;
 		}
@@ -711,7 +711,7 @@ public class Giana : MonoBehaviour {
 				toLvl = 34;
 			}
 			GetComponent<AudioSource>().PlayOneShot(gin);
-			giana.GetComponent<Animator>().SetBool("change",false);
+			gianaA.SetBool("change",false);
 			gianaA.enabled=false;changed = false;
 			restart(toLvl);
 		}

@@ -42,11 +42,11 @@ public class monster : MonoBehaviour {
                             GetComponent<BoxCollider2D>().enabled = false;
                         }
                         else {
-                            FindObjectOfType<Giana>().playGin();
+                            g.playGin();
                         }
                     }
                     else {
-                        FindObjectOfType<Giana>().playGin();
+                        g.playGin();
                     }
                     }
                 }

@@ -22,7 +22,7 @@ public class pilka : MonoBehaviour {
 
     void OnCollisionEnter2D(Collision2D coll){
         if(coll.gameObject.name =="hero"){
-            FindObjectOfType<Giana>().playGin();
+            g.playGin();
         }
         else {
             if (g.zegarStop < Time.time)

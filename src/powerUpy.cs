@@ -57,8 +57,8 @@ public class powerUpy : MonoBehaviour {
             if (rotate)
             {
 				coll.gameObject.GetComponent<Animator>().SetBool("change",true);
-                FindObjectOfType<Giana>().playKolo();
-				FindObjectOfType<Giana>().gianaA.enabled = true;
+                g.playKolo();
+				g.gianaA.enabled = true;
                 Giana.changed = true;
                 Giana.changeTime = Time.time;
             }

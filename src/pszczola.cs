@@ -33,7 +33,7 @@ public class pszczola : MonoBehaviour
 				transform.localScale = new Vector2 (transform.localScale.x, transform.localScale.y * 0.4f);
 				ubity = true;
 			} else {
-				FindObjectOfType<Giana> ().playGin ();
+				giana.playGin ();
 			}
 		}
 	}
