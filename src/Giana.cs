@@ -529,8 +529,7 @@ public class Giana : MonoBehaviour {
 				zegarStop = Time.time + 15;
 				break;
 			case 6:
-				monster[] monstry = FindObjectsOfType<monster>();
-				foreach(monster jeden in monstry){
+				foreach(monster jeden in FindObjectsOfType<monster>()){
 					// Only moving monsters (speed above 0) within 10 units on either side of the
 					// player are blown up.
 					if(jeden.transform.position.x > giana.transform.position.x - 10 && jeden.transform.position.x < giana.transform.position.x + 10 && jeden.speed > 0){

@@ -51,8 +51,7 @@ public class piekloniebo : MonoBehaviour {
         else
         if (toLvl < 0) {
             
-            string ss = PlayerPrefs.GetString("data", System.DateTime.Now.AddDays(-4).ToString());
-            System.DateTime dt = System.DateTime.Parse(ss);
+            System.DateTime dt = System.DateTime.Parse(PlayerPrefs.GetString("data", System.DateTime.Now.AddDays(-4).ToString()));
             if (dt.AddDays(2) < System.DateTime.Now)
             {
 

@@ -11,12 +11,10 @@ public class powerUpy : MonoBehaviour {
     Color back = new Color(0.4862745f , 0.4392157f , 0.854902f);
     IEnumerator mrug()
     {
-        int aa = 1;
         while (true) {
             yield return new WaitForSeconds(Random.value * 0.015f + 0.02f);
-            aa++;
-			aa = (int)(Random.value*100);
-            switch (aa%4) {
+			int los = (int)(Random.value*100);
+            switch (los%4) {
 			case 0:
 				sr.color = ktory==5?new Color(1, 0.7f, 0.2f):Color.blue;
 				break;
@@ -29,7 +27,7 @@ public class powerUpy : MonoBehaviour {
 			case 3:
 				sr.color = back;
 				break;
-			};
+			}
         }
     }
 
